@@ -2,6 +2,7 @@
 # Builds the launcher and runs it from copies of the install folder; run under xvfb-run -a.
 cd "$(dirname "$0")/.." && dotnet build src/installers/windows -o build || exit 1
 d="$(mktemp -d)/Velro Lin" pass=0 fail=0
+trap 'rm -rf "${d%/*}"' EXIT
 check() { # name, a change to the install folder, then the check
   rm -rf "$d" && cp -r stubs "$d" && cp build/VelroLin.exe "$d" && (cd "$d" && $2)
   mono "$d/VelroLin.exe" > "$d/out" & pid=$!
