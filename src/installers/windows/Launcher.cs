@@ -15,10 +15,9 @@ internal static class Program {
             return;
         }
 
-        string q = '"'.ToString();
         var info = new ProcessStartInfo {
             FileName = pythonw,
-            Arguments = "-I " + q + script + q,
+            Arguments = "-I \"" + script + "\"",
             WorkingDirectory = baseDir,
             UseShellExecute = false,
             CreateNoWindow = true
